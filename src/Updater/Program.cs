@@ -10,7 +10,7 @@ namespace UNotepad_Updater
 
         static void Main(string[] args)
         {
-            Install();
+            Install().Wait();
             Console.ReadKey(true);
         }
 
