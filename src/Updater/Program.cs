@@ -16,8 +16,8 @@ namespace UNotepad_Updater
 
         static async Task KillUNotepadProcess()
         {
-            var res = System.Diagnostics.Process.GetProcessesByName("UNotepad");
-            foreach(var p in res)
+            var processes = System.Diagnostics.Process.GetProcessesByName("UNotepad");
+            foreach(var p in processes)
             {
                 try
                 {
